@@ -1,0 +1,51 @@
+using System;
+using Boo.Lang;
+using UnityEngine;
+
+[Serializable]
+public class CameraScript : MonoBehaviour
+{
+	public virtual void Start()
+	{
+		PlayerPrefs.SetInt("Stage", 0);
+	}
+	
+	public virtual void Update()
+	{
+	}
+	
+	public virtual void FixedUpdate()
+	{
+		if (PlayerPrefs.GetInt("PlatformNo") == 2)
+		{
+			DisablePlatform.active = true;
+			DisablePlatformS.active = true;
+			// Holds the camera's x and z and only moves y toward 475, at 25 units per second, so
+			// it rises smoothly over several frames.
+			var _v0 = transform.position;
+			var _v1 = (float) Mathf.MoveTowards(transform.position.y, 475, 25.0f * Time.deltaTime);
+			var _v2 = _v0.y = _v1;
+			var _v3 = transform.position = _v0;
+		}
+		// The exact float compare works because MoveTowards returns the target itself once it is
+		// within one step.
+		if (transform.position.y == 475)
+		{
+			PlayerPrefs.SetInt("Stage", 2);
+		}
+	}
+	
+	public virtual void Main()
+	{
+	}
+	
+	public bool Stage1 = false;
+
+	public GameObject DisablePlatform;
+
+	public GameObject DisablePlatformS;
+
+	public CameraScript()
+	{
+	}
+}

@@ -1,0 +1,78 @@
+using UnityEngine;
+using System.Collections;
+
+public class doublejump : MonoBehaviour {
+
+	public bunnycontroller playerscript;
+	public bool injumpingpad;
+	public int		x1 , y1;
+	public Texture2D jumptexture;
+public Vector3 scale;
+
+public float originalWidth = 320f;
+public float originalHeight = 480f;
+	void Start () {
+		injumpingpad = false;
+		playerscript = GameObject.Find("Playerbunny").GetComponent<bunnycontroller>();
+	}
+	/// <summary>
+	/// Colliders tagged "Enemy" count as a jumping pad, and the flag is set on the player.
+	/// </summary>
+	void OnTriggerStay(Collider other)
+	{
+		if(other.gameObject.tag == "Enemy")
+		{
+			playerscript.Onjumpingpad = true;
+		}
+	}
+	
+	void OnTriggerExit(Collider other)
+	{
+		if(other.gameObject.tag == "Enemy")
+		{
+			playerscript.Onjumpingpad = false;
+		}
+	}
+	
+	void OnGUI()
+	{
+		
+		scale.x = Screen.width/originalWidth;
+		scale.y = Screen.height/originalHeight;
+		scale.z =1;
+		
+    	var svMat = GUI.matrix;
+		GUI.matrix = Matrix4x4.TRS (Vector3.zero, Quaternion.identity, scale);
+		
+		if(injumpingpad)
+		{
+			
+		// These rect values are in screen pixels, but they are drawn under the scale matrix, so
+		// the position changes with screen size.
+		GUI.DrawTexture(new Rect(Screen.width -232,Screen.height -276,150,75),jumptexture);
+		
+		}
+		
+		
+		// OnGUI can run several times a frame, so a new 2 second reset coroutine starts on every
+		// call.
+		StartCoroutine(Delay());
+		GUI.matrix = svMat;
+	}
+		
+	void roolDice()
+	{
+		StartCoroutine(Delay());
+	}
+	
+	/// <summary>
+	/// Clears injumpingpad two seconds after it starts.
+	/// </summary>
+	IEnumerator Delay()
+	{
+		yield return new WaitForSeconds(2);
+		injumpingpad =false;
+	}
+	
+	
+	}
