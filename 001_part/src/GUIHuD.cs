@@ -55,8 +55,8 @@ public class GUIHuD : MonoBehaviour
 			PlayerPrefs.SetInt("Firehit", 0);
 			PlayerPrefs.SetInt("playerscore", Score);
 		}
-		// Values 1 to 9 add a fruit bonus of 10 per step, except that 6 adds 70 like 7. The flag
-		// is then cleared so the bonus counts once.
+		// Values 1 to 9 add a fruit bonus of 10 per step. The flag is then cleared so the bonus
+		// counts once.
 		if (PlayerPrefs.GetInt("hitfruit") == 1)
 		{
 			Score += 10;
@@ -99,7 +99,7 @@ public class GUIHuD : MonoBehaviour
 						{
 							if (PlayerPrefs.GetInt("hitfruit") == 6)
 							{
-								Score += 70;
+								Score += 60;
 								PlayerPrefs.SetInt("hitfruit", 0);
 								PlayerPrefs.SetInt("playerscore", Score);
 							}

@@ -58,7 +58,7 @@ public class LaderScript : MonoBehaviour
 		this.upsidecude2.active = false;
 	}
 	
-	public virtual void OnTrigerEnter(Collider other)
+	public virtual void OnTriggerEnter(Collider other)
 	{
 		if (other.gameObject.tag == "Enemy")
 		{

@@ -344,8 +344,8 @@ public class PlayerSc : MonoBehaviour
 		}
 		if (hitfruit == 1)
 		{
-			// The pop-up's top edge is at 480 - y - 300 in design units. Since y only increases in
-			// fade, the texture climbs a little with each fruit.
+			// The pop-up's top edge is at 480 - y - 300 in design units. y restarts at 0 for each
+			// fruit and grows during the fade, so the texture rises as it fades.
 			GUI.DrawTexture(new Rect(originalWidth / 2f - 100f, originalHeight - (float)y - 300f, 25f, 25f), tenplustexture);
 		}
 		// RepeatButton returns true only while it is held. Each flag is therefore rewritten on
@@ -407,6 +407,7 @@ public class PlayerSc : MonoBehaviour
 	public virtual IEnumerator FadeOutAfterTime(float time)
 	{
 		yield return new WaitForSeconds(time);
+		y = 0;
 		yield return StartCoroutine(fade());
 	}
 

@@ -14,7 +14,7 @@ public class ladderblocker : MonoBehaviour {
 		/// <summary>
 		/// Takes no collider, so the log cannot say what touched it.
 		/// </summary>
-		void OntriggerEnter(){
+		void OnTriggerEnter(){
 		Debug.Log ("collision hit");
 		}
 }

@@ -264,8 +264,7 @@ public class bunnycontroller : MonoBehaviour {
 						}
 						// The swipe length is the squared pixel distance divided by 500. For
 						// example, a 60 px swipe gives 3600 / 500 = 7.2, which sets jumpSpeed to
-						// 27. Values that fall on a band edge, or between bands that don't meet,
-						// keep the previous jumpSpeed.
+						// 27. Values that fall exactly on a band edge keep the previous jumpSpeed.
 						swipelenght = swipelenght / 500;
 						if (swipelenght < 3) {
 							jumpSpeed = 9;
@@ -277,7 +276,7 @@ public class bunnycontroller : MonoBehaviour {
 							jumpSpeed = 36;
 						} else if (swipelenght > 15 && swipelenght < 20) {
 							jumpSpeed = 45;
-						} else if (swipelenght > 25 && swipelenght < 30) {
+						} else if (swipelenght > 20 && swipelenght < 30) {
 							jumpSpeed = 54;
 						} else if (swipelenght > 30 && swipelenght < 33) {
 							jumpSpeed = 63;
