@@ -46,5 +46,27 @@ public abstract class GameTest : IDisposable
 		Engine.Run(0.1f);
 	}
 
+	/// <summary>A tap, and two frames for the GUI to take it and show what follows.</summary>
+	protected static void Press(float x, float y)
+	{
+		Engine.Tap(x, y);
+		Engine.Frame();
+		Engine.Frame();
+	}
+
 	protected static bool Drawn(string text) => Engine.Drawn.Exists(d => d.text == text);
+
+	protected static bunnycontroller Bunny => Script<bunnycontroller>("Playerbunny");
+
+	/// <summary>The bunny runs into Fruit1 to FruitN, waiting out each score popup.</summary>
+	protected static void Collect(int count)
+	{
+		for (int i = 1; i <= count; i++)
+		{
+			Engine.Hit(Find("Playerbunny"), Find("Fruit" + i));
+			Engine.Run(3);
+		}
+	}
+
+	protected static int Count(string text, string log) => log.Split(text).Length - 1;
 }
