@@ -20,7 +20,6 @@ namespace UnityEngine
 			Engine.Copy((GameObject)original, position, rotation);
 
 		internal Object CloneMembers() => (Object)MemberwiseClone();
-		public override string ToString() => name;
 	}
 
 	public sealed class GameObject : Object
@@ -76,7 +75,7 @@ namespace UnityEngine
 		public GameObject gameObject { get; internal set; }
 		public Transform transform => gameObject.transform;
 		public override string name { get => gameObject.name; set => gameObject.name = value; }
-		public string tag { get => gameObject.tag; set => gameObject.tag = value; }
+		public string tag => gameObject.tag;
 		public Rigidbody rigidbody => gameObject.rigidbody;
 		public Collider collider => gameObject.collider;
 		public AudioSource audio => gameObject.audio;
@@ -190,7 +189,6 @@ namespace UnityEngine
 	public sealed class ControllerColliderHit
 	{
 		public Collider collider;
-		public GameObject gameObject => collider.gameObject;
 	}
 
 	/// <summary>No output: it plays until stopped or until its clip's length has passed.</summary>
