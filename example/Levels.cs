@@ -16,7 +16,12 @@ public static class Levels
 		Engine.Levels[3] = () => Stage(3);
 	}
 
-	static void GameOverTable() => Add<GameOver>(Make("Camera", 160, 240));
+	static void GameOverTable()
+	{
+		var camera = Make("Camera", 160, 240);
+		Add<GameOver>(camera);
+		Add<MainMenu>(camera);
+	}
 
 	static void Stage(int level)
 	{
@@ -55,10 +60,11 @@ public static class Levels
 		var thrower = Add<devilcode>(devil);
 		thrower.leftposition = Make("leftposition", 60, 420).transform;
 		thrower.Rightposition = Make("Rightposition", 260, 420).transform;
-		thrower.leftpos = Make("leftpos", 60, 400).transform;
-		thrower.rightpos = Make("rightpos", 260, 400).transform;
-		thrower.leftposScrolled = Make("leftposScrolled", 60, 760).transform;
-		thrower.rightposScrolled = Make("rightposScrolled", 260, 760).transform;
+		// Depths that put each level's paths, after the offsets devilcode adds, at the bunny's depth.
+		thrower.leftpos = Make("leftpos", 60, 400, level == 0 ? -35 : level == 2 ? -41.2f : -90).transform;
+		thrower.rightpos = Make("rightpos", 260, 400, level == 0 ? -35 : level == 2 ? -40 : -90).transform;
+		thrower.leftposScrolled = Make("leftposScrolled", 60, 760, level == 0 ? -35 : -89).transform;
+		thrower.rightposScrolled = Make("rightposScrolled", 260, 760, level == 0 ? -35 : -89).transform;
 		thrower.devilposition = Make("devilposition", 260, 430, 0, null, devil).transform;
 		thrower.Myplatform = platform.transform;
 		thrower.platformscript = platform;

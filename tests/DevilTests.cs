@@ -79,7 +79,7 @@ public class DevilTests : GameTest
 	public void BallWalksItsPathAndSpinsEachWayTheWaypointsSay()
 	{
 		Play();
-		Engine.Run(1.6f);
+		Engine.Run(2.2f);
 		var ball = Find("Fireball2");
 		Assert.Equal(-150, Spin(ball), 0);
 		Assert.True(ball.transform.position.y < 430);
@@ -120,14 +120,27 @@ public class DevilTests : GameTest
 		Engine.Frame();
 	}
 
+	static void Walk(float tilt, float seconds)
+	{
+		Input.acceleration = new Vector3(tilt, 0, 0);
+		Engine.Run(seconds);
+		Input.acceleration = Vector3.zero;
+	}
+
 	[Fact]
 	public void CrossingABallScoresTenWithAPopup()
 	{
-		var ball = CrossingSetUp();
-		PassBy(ball);
+		Play();
+		Walk(-0.3f, 1.55f);
+		Engine.Enter(Find("Playerbunny"), Find("collidingbox1"));
+		Engine.Enter(Find("Fireball2"), Find("collidingbox1"));
+		Engine.Run(14);
+		Assert.Equal(0, Script<GUIHuD>("HUD").Score);
+		Walk(0.3f, 0.6f);
 		Assert.Equal(10, Script<GUIHuD>("HUD").Score);
 		Assert.Equal(2, Engine.Drawn.Count(d => d.text == "10"));
-		PassBy(ball);
+		Walk(-0.3f, 0.2f);
+		Walk(0.3f, 0.2f);
 		Assert.Equal(10, Script<GUIHuD>("HUD").Score);
 		Engine.Run(1);
 		Assert.Equal(20, Script<GUIHuD>("HUD").Score);

@@ -66,8 +66,9 @@ public class GameOverTableTests : GameTest
 	public void FirstLevelRunAndBackToTheMenu()
 	{
 		PlayerPrefs.SetInt("gameoverlevel", 0);
-		AdMobAndroid.bannerUp = true;
 		Load(1);
+		Assert.Contains("Ad: interstitial requested", Log);
+		AdMobAndroid.bannerUp = true;
 		Engine.Type("Bo");
 		Engine.Frame();
 		Press(160, 240);
