@@ -37,7 +37,7 @@ public static class Program
 		switch (words[0])
 		{
 			case "wait":
-				for (int i = 0, n = (int)Math.Round(Number(1) * 60); i < n && !Engine.QuitAsked; i++) Engine.Frame();
+				Engine.Run(Number(1));
 				break;
 			case "tilt":
 				Input.acceleration = new Vector3(Number(1), words.Length > 2 ? Number(2) : 0, 0);

@@ -92,9 +92,10 @@ namespace UnityEngine
 			return gameObject;
 		}
 
+		/// <summary>Frames for that many seconds, or until the game quits.</summary>
 		public static void Run(float seconds)
 		{
-			for (int i = 0, n = (int)Math.Round(seconds * 60); i < n; i++) Frame();
+			for (int i = 0, n = (int)Math.Round(seconds * 60); i < n && !QuitAsked; i++) Frame();
 		}
 
 		/// <summary>One frame of 1/60 s times timeScale.</summary>
