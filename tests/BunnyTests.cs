@@ -80,6 +80,9 @@ public class BunnyTests : GameTest
 		Engine.Run(5);
 		Assert.Equal(100, Player.position.y);
 		Assert.True(Find("Playerbunny").GetComponent<CharacterController>().isGrounded);
+		Find("Playerbunny").GetComponent<CharacterController>().floor = 0;
+		Engine.Run(0.5f);
+		Assert.InRange(Player.position.y, 95, 100);
 	}
 
 	[Fact]

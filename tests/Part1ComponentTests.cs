@@ -31,13 +31,18 @@ public class Part1ComponentTests : GameTest
 		var player = Player();
 		Hold(120, 450);
 		Assert.True(player.Faceleft);
-		Assert.Equal(1, System.Math.Abs(player.transform.rotation.x), 3);
+		Assert.Equal(1, System.Math.Abs(player.transform.rotation.y), 3);
+		Engine.Frame();
+		float left = player.transform.position.x - 408;
 		Engine.Release();
 		Engine.Run(0.05f);
 		Assert.Equal(408, player.transform.position.x);
 		Hold(200, 450);
 		Assert.True(player.Faceright);
 		Assert.Equal(1, System.Math.Abs(player.transform.rotation.w), 3);
+		Engine.Frame();
+		Assert.Equal(-left, player.transform.position.x - 408, 3);
+		Assert.NotEqual(0, left);
 		Engine.Release();
 		float z = player.transform.position.z;
 		Hold(165, 440);
@@ -172,6 +177,18 @@ public class Part1ComponentTests : GameTest
 		Input.acceleration = new Vector3(0.3f, 0, 0);
 		Engine.Run(1);
 		Assert.Equal(y + 16, hero.transform.position.y, 0);
+		Input.acceleration = new Vector3(0, -0.2f, 0);
+		Engine.Frame();
+		Assert.True(hero.Faceright);
+		Input.acceleration = Vector3.zero;
+		hero.moveup = true;
+		Engine.Frame();
+		Assert.True(hero.Faceback);
+		hero.moveup = false;
+		Input.acceleration = new Vector3(0, 0.2f, 0);
+		Engine.Frame();
+		Assert.True(hero.Faceleft);
+		Assert.Equal(1, System.Math.Abs(hero.transform.rotation.y), 3);
 	}
 
 	[Fact]
@@ -182,6 +199,10 @@ public class Part1ComponentTests : GameTest
 		Engine.Touch(TouchPhase.Began, 0, 0);
 		Engine.Run(0.1f);
 		Assert.True(hero.transform.position.y > 100);
+		Engine.Run(3);
+		hero.GetComponent<CharacterController>().floor = 0;
+		Engine.Run(0.5f);
+		Assert.InRange(hero.transform.position.y, 90, 100);
 		hero.hitmax = false;
 		Engine.Hit(hero.gameObject, Find("ladderzone"));
 		Assert.True(hero.hitmax);
@@ -206,11 +227,17 @@ public class Part1ComponentTests : GameTest
 		fruit.catheffect = Levels.Make("catch", 0, 0);
 		var heart = Levels.Add<heartscript>(Levels.Make("heart", 0, 0));
 		Engine.Frame();
+		Screen.width = 640;
+		Screen.height = 960;
 		Engine.Collide(player, fruit.gameObject);
 		Engine.Enter(Levels.Make("enemy", 0, 0, 0, "Enemy"), heart.gameObject);
-		Engine.Frame();
+		Engine.Run(0.2f);
 		Assert.Equal(10, hud.Score);
 		Assert.NotNull(Find("catch(Clone)"));
+		var drawn = Engine.Drawn.Find(d => d.text == "Hearttexture");
+		Assert.Equal(320, drawn.rect.x, 3);
+		Assert.Equal(50, drawn.rect.width, 3);
+		Engine.Run(2);
 		Assert.Null(Find("fruit"));
 		Assert.Null(Find("heart"));
 	}
@@ -231,6 +258,12 @@ public class Part1ComponentTests : GameTest
 		Press(17, 461);
 		Assert.True(music.isPlaying);
 		Assert.Equal(1, PlayerPrefs.GetInt("sound"));
+		PlayerPrefs.SetInt("sound", 0);
+		var muted = Levels.Make("menuball2", 0, 0);
+		var mutedMusic = muted.AddComponent<AudioSource>();
+		Levels.Add<menufireball>(muted);
+		Engine.Frame();
+		Assert.False(mutedMusic.isPlaying);
 	}
 
 	[Fact]
@@ -251,8 +284,10 @@ public class Part1ComponentTests : GameTest
 		platform.AddComponent<part1::platformmovement>();
 		Engine.Run(4.39f);
 		Assert.Equal(22, platform.transform.position.z);
-		Engine.Run(4.5f);
+		Engine.Run(4.4f);
 		Assert.Equal(-13, platform.transform.position.z);
+		Engine.Run(4.4f);
+		Assert.Equal(22, platform.transform.position.z);
 	}
 
 	[Fact]

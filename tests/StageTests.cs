@@ -115,8 +115,8 @@ public class StageTests : GameTest
 		Enter("levelend");
 		var position = Find("fruitdisplay").transform.position;
 		Assert.NotEqual(new Vector2(40, 460), (Vector2)position);
-		Assert.InRange(position.x, 40, 42);
-		Assert.InRange(position.y, 460, 462);
+		Assert.InRange(position.x, 39, 41);
+		Assert.InRange(position.y, 459, 461);
 	}
 
 	[Fact]
@@ -154,5 +154,17 @@ public class StageTests : GameTest
 		Assert.True(Bunny.Onjumpingpad);
 		Engine.Exit(Find("Playerbunny"), Find("jumppad"));
 		Assert.False(Bunny.Onjumpingpad);
+		Engine.Run(2);
+		Screen.width = 640;
+		Screen.height = 960;
+		var pad = Script<doublejump>("jumppad");
+		pad.injumpingpad = true;
+		Engine.Run(1);
+		Assert.True(pad.injumpingpad);
+		var drawn = Engine.Drawn.Find(d => d.text == "jumptexture");
+		Assert.Equal(176, drawn.rect.x, 3);
+		Assert.Equal(408, drawn.rect.y, 3);
+		Engine.Run(1.1f);
+		Assert.False(pad.injumpingpad);
 	}
 }

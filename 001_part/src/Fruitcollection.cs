@@ -57,11 +57,11 @@ public class Fruitcollection : MonoBehaviour
 	
 	public virtual IEnumerator FadeOutAfterTime(float time)
 	{
-		// Destroying the object here also stops this coroutine and OnGUI, so the wait and the fade
-		// that follow never run.
-		Destroy(gameObject);
+		// The object is destroyed only after the fade, since destroying it also stops this coroutine
+		// and OnGUI.
 		yield return (YieldInstruction) new WaitForSeconds(time);
 		yield return (Coroutine) StartCoroutine_Auto(fade());
+		Destroy(gameObject);
 	}
 	
 	public virtual IEnumerator fade()

@@ -220,8 +220,8 @@ public class GameOver : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Loads the saved names. A missing key gets the default "xyz" in PlayerPrefs only. The array
-	/// slot is not changed.
+	/// Loads the saved names. A missing key gets the default "xyz" in PlayerPrefs and in the array
+	/// slot.
 	/// </summary>
 	public virtual void name()
 	{
@@ -234,6 +234,7 @@ public class GameOver : MonoBehaviour
 			else
 			{
 				PlayerPrefs.SetString(Boo.Lang.Runtime.RuntimeServices.op_Addition("N", i), "xyz");
+				this.namearray[i] = "xyz";
 			}
 		}
 	}

@@ -152,7 +152,7 @@ public class PlayerSc : MonoBehaviour
 		bool flag = true;
 		if (translationleft != 0)
 		{
-			// Both directions translate by a negative local x. The 180 degree flip about the right
+			// Both directions translate by a negative local x. The 180 degree flip about the up
 			// axis when facing changes is what turns the same sign into the opposite world
 			// direction.
 			base.transform.Translate((float)(-translationleft) * speed * Time.deltaTime, 0f, 0f);
@@ -161,7 +161,7 @@ public class PlayerSc : MonoBehaviour
 				Faceleft = true;
 				Faceright = false;
 				Faceback = false;
-				base.transform.rotation = base.transform.rotation * Quaternion.AngleAxis(180f, base.transform.right);
+				base.transform.rotation = base.transform.rotation * Quaternion.AngleAxis(180f, base.transform.up);
 			}
 			// Leaving a ladder-facing pose means turning back about the up axis, by +90 for left
 			// or -90 for right, rather than flipping.
@@ -182,7 +182,7 @@ public class PlayerSc : MonoBehaviour
 				Faceright = true;
 				Faceleft = false;
 				Faceback = false;
-				base.transform.rotation = base.transform.rotation * Quaternion.AngleAxis(180f, base.transform.right);
+				base.transform.rotation = base.transform.rotation * Quaternion.AngleAxis(180f, base.transform.up);
 			}
 			if (!Faceright && Faceback == flag)
 			{
@@ -310,7 +310,7 @@ public class PlayerSc : MonoBehaviour
 
 	public virtual void OnCollisionExit(Collision collisionInfo)
 	{
-		if (collisionInfo.gameObject.tag == "Platform")
+		if (collisionInfo.gameObject.tag == "Platform1" || collisionInfo.gameObject.tag == "Platform2")
 		{
 			isGrounded = false;
 		}

@@ -169,6 +169,7 @@ public class charcontrll : MonoBehaviour
             if (controller.isGrounded)
             {
                 moveDirection.x = moveDirection.x * speed;
+                moveDirection.y = 0;
                 // Any touch starts a jump, but only from the ground. Gravity then reduces y each
                 // frame.
                 if (Input.touchCount > 0)
@@ -221,8 +222,9 @@ public class charcontrll : MonoBehaviour
                     }
                 }
             }
-            // Climbing turns the character to face back with -90 from either side. The turns out
-            // of the back pose undo this: +90 when going left and -90 when going right.
+            // Climbing turns the character to face back: -90 from the left side and +90 from the
+            // right. The turns out of the back pose undo this: +90 when going left and -90 when
+            // going right.
             if (Onladder == true && moveup == true)
             {
                 if (Faceleft == true && !Faceback)
@@ -237,7 +239,7 @@ public class charcontrll : MonoBehaviour
                     Faceback = true;
                     Faceleft = false;
                     Faceright = false;
-                    transform.rotation = transform.rotation * Quaternion.AngleAxis(-90, transform.up);
+                    transform.rotation = transform.rotation * Quaternion.AngleAxis(90, transform.up);
                 }
             }
             if (!controller.isGrounded)
@@ -255,8 +257,8 @@ public class charcontrll : MonoBehaviour
             }
             if (gravityapply == true)
             {
-                // Gravity accumulates into y across frames and is skipped while climbing, so the
-                // character does not slide down the ladder.
+                // Gravity accumulates into y across airborne frames (y restarts at 0 on the ground)
+                // and is skipped while climbing, so the character does not slide down the ladder.
                 moveDirection.y = moveDirection.y - gravity * Time.deltaTime;
             }
             if (Onladder == true)

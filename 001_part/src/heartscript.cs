@@ -36,6 +36,7 @@ public class heartscript : MonoBehaviour
     	    scale.y = Screen.height / originalHeight; // calculate vert scale
     	    scale.z = 1;
     	    var svMat = GUI.matrix; // save current matrix
+    	    GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
     	    
     	    
     		 // Heart rises as HeartOffset grows: with defaults y starts at 480-0-300 = 180 and is
@@ -50,9 +51,9 @@ public class heartscript : MonoBehaviour
 		if(other.gameObject.tag=="Enemy")
 		{
 		hit = 1 ;
-		Destroy(gameObject);
 		hitHeart = 1 ;
 		yield return StartCoroutine(FadeOutAfterTime(0.1f));
+		Destroy(gameObject);
 		}
 	}
 	IEnumerator FadeOutAfterTime(float time)

@@ -18,8 +18,8 @@ public class menufireball : MonoBehaviour {
 	
 		
 		void Start () {
-			sound = true ;
-			audio.Play();
+			sound = !PlayerPrefs.HasKey("sound") || PlayerPrefs.GetInt("sound") == 1 ;
+			if(sound) audio.Play();
 		}
 		
 		void Update () {

@@ -19,11 +19,15 @@ public class platformmovement : MonoBehaviour {
 		void FixedUpdate(){
 			bool ture = true ;
 			  // Clearing the flag first means only one MoveRight is started per finished left
-			  // move.
+			  // move, and one Moveleft per finished right move.
 			  if(Leftdone == ture){
 				Leftdone = false ;
 				StartCoroutine(MoveRight());
 	
+			}
+			  if(Rightdone == ture){
+				Rightdone = false ;
+				StartCoroutine(Moveleft());
 			}
 		}
 		

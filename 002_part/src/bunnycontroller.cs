@@ -211,8 +211,10 @@ public class bunnycontroller : MonoBehaviour {
 
 			if (controller.isGrounded) {
 				// Scaling by speed happens only on the ground. In the air, x is rebuilt from the
-				// translation flags further down, so tilting keeps steering mid-jump.
+				// translation flags further down, so tilting keeps steering mid-jump. On the ground
+				// y restarts at 0, so gravity builds up only in the air.
 				moveDirection.x *= speed;
+				moveDirection.y = 0;
  				if (Input.touchCount > 0)
 					if (Input.GetTouch (0).phase == TouchPhase.Began) {
 						finaldistance=Vector2.zero;

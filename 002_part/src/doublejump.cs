@@ -5,6 +5,7 @@ public class doublejump : MonoBehaviour {
 
 	public bunnycontroller playerscript;
 	public bool injumpingpad;
+	bool resetrunning;
 	public int		x1 , y1;
 	public Texture2D jumptexture;
 public Vector3 scale;
@@ -47,16 +48,19 @@ public float originalHeight = 480f;
 		if(injumpingpad)
 		{
 			
-		// These rect values are in screen pixels, but they are drawn under the scale matrix, so
-		// the position changes with screen size.
-		GUI.DrawTexture(new Rect(Screen.width -232,Screen.height -276,150,75),jumptexture);
+		// These rect values are in the 320x480 design space, drawn under the scale matrix.
+		GUI.DrawTexture(new Rect(originalWidth -232,originalHeight -276,150,75),jumptexture);
 		
 		}
 		
 		
-		// OnGUI can run several times a frame, so a new 2 second reset coroutine starts on every
-		// call.
-		StartCoroutine(Delay());
+		// OnGUI can run several times a frame, so the 2 second reset coroutine starts only when
+		// the flag is set and none is running.
+		if(injumpingpad && !resetrunning)
+		{
+			resetrunning = true;
+			StartCoroutine(Delay());
+		}
 		GUI.matrix = svMat;
 	}
 		
@@ -72,6 +76,7 @@ public float originalHeight = 480f;
 	{
 		yield return new WaitForSeconds(2);
 		injumpingpad =false;
+		resetrunning = false;
 	}
 	
 	

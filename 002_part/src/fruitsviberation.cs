@@ -25,10 +25,10 @@ public class fruitsviberation : MonoBehaviour
     {
         if (bunnyscript.hithome)
         {
-            // Offsets fall in [0, 2) to the upper right only, so the fruit drifts within that
-            // square rather than around the start point; it is not restored when hithome clears.
-            xShake = Random.Range(startpostion.x, startpostion.x + 2f);
-            yShake = Random.Range(startpostion.y, startpostion.y + 2f);
+            // Offsets fall in [-1, 1) around the start point; the fruit is not restored when
+            // hithome clears.
+            xShake = Random.Range(startpostion.x - 1f, startpostion.x + 1f);
+            yShake = Random.Range(startpostion.y - 1f, startpostion.y + 1f);
             transform.position = new Vector3(xShake, yShake, transform.position.z);
         }
     }

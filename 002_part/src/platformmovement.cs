@@ -5,6 +5,7 @@ public class platformmovement : MonoBehaviour
     // Use this for initialization
     void Start ()
     {
+        iTween.MoveTo(gameObject, iTween.Hash("z", 22, "easeType", iTween.EaseType.linear, "loopType", iTween.LoopType.loop,"delay",3));
     }
 	
 	// Update is called once per frame
@@ -15,7 +16,5 @@ public class platformmovement : MonoBehaviour
 
     void FixedUpdate()
     {
-        // Called every physics step, so a new looping tween toward z = 22 is issued each step.
-        iTween.MoveTo(gameObject, iTween.Hash("z", 22, "easeType", iTween.EaseType.linear, "loopType", iTween.LoopType.loop,"delay",3));
     }
 }
