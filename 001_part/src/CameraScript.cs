@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang;
 using UnityEngine;
 
 [Serializable]
@@ -22,10 +21,9 @@ public class CameraScript : MonoBehaviour
 			DisablePlatformS.active = true;
 			// Holds the camera's x and z and only moves y toward 475, at 25 units per second, so
 			// it rises smoothly over several frames.
-			var _v0 = transform.position;
-			var _v1 = (float) Mathf.MoveTowards(transform.position.y, 475, 25.0f * Time.deltaTime);
-			var _v2 = _v0.y = _v1;
-			var _v3 = transform.position = _v0;
+			var position = transform.position;
+			position.y = Mathf.MoveTowards(transform.position.y, 475, 25.0f * Time.deltaTime);
+			transform.position = position;
 		}
 		// The exact float compare works because MoveTowards returns the target itself once it is
 		// within one step.

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang;
 using UnityEngine;
 
 [Serializable]
@@ -19,10 +18,9 @@ public class EnemyPlatfrom : MonoBehaviour
 	{
 		if (PlayerPrefs.GetInt("PlatformNo") == 2)
 		{
-			var _v0 = transform.position;
-			var _v1 = (float) Mathf.MoveTowards(transform.position.y, 537.5f, 25.0f * Time.deltaTime);
-			var _v2 = _v0.y = _v1;
-			var _v3 = transform.position = _v0;
+			var position = transform.position;
+			position.y = Mathf.MoveTowards(transform.position.y, 537.5f, 25.0f * Time.deltaTime);
+			transform.position = position;
 		}
 	}
 	

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang;
 using UnityEngine;
 
 [Serializable]
@@ -18,15 +17,15 @@ public class FireBall : MonoBehaviour
 		playerapproached = false;
 		// -2 means "inside no colliding box"; it never equals a box number from 1 to 22.
 		containerno = -2;
-		nextballdetectiontime = (float) 0;
-		balldetectionrate = (float) 1;
+		nextballdetectiontime = 0;
+		balldetectionrate = 1;
 	}
 	
 	public virtual void OnTriggerEnter(Collider other)
 	{
 		if (other.gameObject.tag == "Enemy")
 		{
-			GameObject _local1 = (GameObject) GameObject.Instantiate(explosionEffect, new Vector3(transform.position.x, transform.position.y - 3, transform.position.z - 1), transform.rotation);
+			Instantiate(explosionEffect, new Vector3(transform.position.x, transform.position.y - 3, transform.position.z - 1), transform.rotation);
 			// Signals a hit to GUIHuD, which clears the flag after handling it. While it stays 1,
 			// Update awards no crossing points.
 			PlayerPrefs.SetInt("lifehit", 1);
@@ -225,19 +224,18 @@ public class FireBall : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool _local0 = true;
 		// Crossing is scored only while the ball and the player are in the same box.
 		if (PlayerPrefs.GetInt("containerno") == containerno)
 		{
-			float _local1 = (float) Vector3.Distance(transform.position, playerbuny.position);
+			float distance = Vector3.Distance(transform.position, playerbuny.position);
 			// Going within 32 units marks an approach. Moving back beyond 32 counts as getting
 			// past the ball.
-			if (_local1 < 32)
+			if (distance < 32)
 			{
 				playerapproached = true;
 			}
 			// The cooldown stops one crossing from scoring on every frame.
-			if (playerapproached == _local0 && _local1 > 32 && PlayerPrefs.GetInt("lifehit") == 0 && !(Time.time <= nextballdetectiontime))
+			if (playerapproached && distance > 32 && PlayerPrefs.GetInt("lifehit") == 0 && Time.time > nextballdetectiontime)
 			{
 				playerapproached = false;
 				// GUIHuD adds 10 points when it sees "crossball" and then resets it to 0.
@@ -247,11 +245,11 @@ public class FireBall : MonoBehaviour
 				// 3 seconds with the default rate of 1; other balls wait 1 second.
 				if (gameObject.name == "fireball")
 				{
-					nextballdetectiontime = (float) (Time.time + (float) (balldetectionrate + balldetectionrate + balldetectionrate));
+					nextballdetectiontime = Time.time + 3 * balldetectionrate;
 				}
 				else
 				{
-					nextballdetectiontime = (float) (Time.time + (float) balldetectionrate);
+					nextballdetectiontime = Time.time + balldetectionrate;
 				}
 			}
 		}
@@ -273,9 +271,9 @@ public class FireBall : MonoBehaviour
 
 	public int containerno = 0;
 
-	public float nextballdetectiontime = (float) 0;
+	public float nextballdetectiontime = 0;
 
-	public float balldetectionrate = (float) 0;
+	public float balldetectionrate = 0;
 
 	public FireBall()
 	{

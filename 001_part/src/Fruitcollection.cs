@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang;
 using UnityEngine;
 
 [Serializable]
@@ -10,11 +9,9 @@ public class Fruitcollection : MonoBehaviour
 	public virtual void Start()
 	{
 		// Resets the label alpha to fully opaque, so the first "+10" starts visible.
-		int _local0 = 1;
-		var _v0 = style.normal.textColor;
-		var _v1 = (float) _local0;
-		var _v2 = _v0.a = _v1;
-		var _v3 = style.normal.textColor = _v0;
+		var color = style.normal.textColor;
+		color.a = 1;
+		style.normal.textColor = color;
 	}
 	
 	public virtual void Update()
@@ -29,11 +26,11 @@ public class Fruitcollection : MonoBehaviour
 		{
 			hit = 1;
 			HudScript.Score = HudScript.Score + 10;
-			GameObject _local0 = (GameObject) GameObject.Instantiate(catheffect, transform.position, transform.rotation);
+			Instantiate(catheffect, transform.position, transform.rotation);
 			if (PlayerPrefs.GetInt("sound") == 1)
 			{
 			}
-			yield return (Coroutine) StartCoroutine_Auto(FadeOutAfterTime(0.1f));
+			yield return StartCoroutine(FadeOutAfterTime(0.1f));
 		}
 	}
 	
@@ -44,23 +41,23 @@ public class Fruitcollection : MonoBehaviour
 		scale.x = Screen.width / originalWidth;
 		scale.y = Screen.height / originalHeight;
 		scale.z = 1;
-		Matrix4x4 _local0 = GUI.matrix;
-		GUI.matrix = Matrix4x4.TRS((Vector3) Vector3.zero, (Quaternion) Quaternion.identity, (Vector3) scale);
+		Matrix4x4 svMat = GUI.matrix;
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
 		if (hit == 1)
 		{
 			// The label rises as y grows on each frame of the fade, starting 300 below the design
 			// height.
-			GUI.Label(new Rect(((float) (originalWidth / 2) - 100), originalHeight - y, ((float) 50), ((float) 30)), "+10", style);
+			GUI.Label(new Rect(originalWidth / 2 - 100, originalHeight - y, 50, 30), "+10", style);
 		}
-		GUI.matrix = _local0;
+		GUI.matrix = svMat;
 	}
 	
 	public virtual IEnumerator FadeOutAfterTime(float time)
 	{
 		// The object is destroyed only after the fade, since destroying it also stops this coroutine
 		// and OnGUI.
-		yield return (YieldInstruction) new WaitForSeconds(time);
-		yield return (Coroutine) StartCoroutine_Auto(fade());
+		yield return new WaitForSeconds(time);
+		yield return StartCoroutine(fade());
 		Destroy(gameObject);
 	}
 	
@@ -70,19 +67,16 @@ public class Fruitcollection : MonoBehaviour
 		// is ready for the next pickup.
 		while (style.normal.textColor.a > 0)
 		{
-			var _v0 = style.normal.textColor;
-			var _v1 = (float) (style.normal.textColor.a - 0.01f);
-			var _v2 = _v0.a = _v1;
-			var _v3 = style.normal.textColor = _v0;
+			var color = style.normal.textColor;
+			color.a = style.normal.textColor.a - 0.01f;
+			style.normal.textColor = color;
 			y++;
-			yield return (object) null;
+			yield return null;
 		}
 		hit = 0;
-		int _local0 = 1;
-		var _v4 = style.normal.textColor;
-		var _v5 = (float) _local0;
-		var _v6 = _v4.a = _v5;
-		var _v7 = style.normal.textColor = _v4;
+		var restored = style.normal.textColor;
+		restored.a = 1;
+		style.normal.textColor = restored;
 	}
 	
 	public virtual void Main()

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang;
 using UnityEngine;
 
 [Serializable]
@@ -19,8 +18,8 @@ public class GUIHuD : MonoBehaviour
 			sound = false;
 		}
 		pause = false;
-		Time.timeScale = (float) 1;
-		powercontroll = (float) 0;
+		Time.timeScale = 1;
+		powercontroll = 0;
 		PlayerPrefs.SetInt("gameover", 0);
 		// Levels 2 and 3 continue from the score saved in "playerscore"; other levels start at 0.
 		if (Application.loadedLevel == 2 || Application.loadedLevel == 3)
@@ -31,14 +30,13 @@ public class GUIHuD : MonoBehaviour
 	
 	public virtual void FixedUpdate()
 	{
-		bool _local0 = true;
 		// "lifehit" and "Firehit" are one-shot flags. Each is cleared after its damage step is
 		// started, so one hit counts once.
 		if (PlayerPrefs.GetInt("lifehit") == 1)
 		{
 			PlayerPrefs.SetInt("playerscore", Score);
-			StartCoroutine_Auto(decreasepower());
-			if (sound == _local0)
+			StartCoroutine(decreasepower());
+			if (sound)
 			{
 				firehitsound.Play();
 			}
@@ -46,9 +44,9 @@ public class GUIHuD : MonoBehaviour
 		}
 		if (PlayerPrefs.GetInt("Firehit") == 1)
 		{
-			StartCoroutine_Auto(decreasepower());
+			StartCoroutine(decreasepower());
 			PlayerPrefs.SetInt("playerscore", Score);
-			if (sound == _local0)
+			if (sound)
 			{
 				firehitsound.Play();
 			}
@@ -150,34 +148,33 @@ public class GUIHuD : MonoBehaviour
 	
 	public virtual void OnGUI()
 	{
-		bool _local0 = true;
 		scale.x = Screen.width / originalWidth;
 		scale.y = Screen.height / originalHeight;
 		scale.z = 1;
-		Matrix4x4 _local1 = GUI.matrix;
-		GUI.matrix = Matrix4x4.TRS((Vector3) Vector3.zero, (Quaternion) Quaternion.identity, (Vector3) scale);
+		Matrix4x4 svMat = GUI.matrix;
+		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
 		GUI.skin = pausemenu;
-		if (pause == _local0)
+		if (pause)
 		{
-			GUI.Box(new Rect(originalWidth - 310, originalHeight - 400, ((float) 300), ((float) 300)), string.Empty);
-			GUI.BeginGroup(new Rect(originalWidth - 310, originalHeight - 400, ((float) 300), ((float) 300)));
-			if (GUI.Button(new Rect(originalWidth - 220, originalHeight - 370, ((float) 120), ((float) 30)), "Resume"))
+			GUI.Box(new Rect(originalWidth - 310, originalHeight - 400, 300, 300), string.Empty);
+			GUI.BeginGroup(new Rect(originalWidth - 310, originalHeight - 400, 300, 300));
+			if (GUI.Button(new Rect(originalWidth - 220, originalHeight - 370, 120, 30), "Resume"))
 			{
-				Time.timeScale = (float) 1;
+				Time.timeScale = 1;
 				pause = false;
 			}
-			if (GUI.Button(new Rect(originalWidth - 220, originalHeight - 295, ((float) 120), ((float) 30)), "Quit"))
+			if (GUI.Button(new Rect(originalWidth - 220, originalHeight - 295, 120, 30), "Quit"))
 			{
 				Application.Quit();
 			}
-			if (GUI.Button(new Rect(originalWidth - 220, originalHeight - 333, ((float) 120), ((float) 30)), "MainMenu"))
+			if (GUI.Button(new Rect(originalWidth - 220, originalHeight - 333, 120, 30), "MainMenu"))
 			{
 				Application.LoadLevel(0);
 			}
-			GUI.Label(new Rect(originalWidth - 270, originalHeight - 425, ((float) 200), ((float) 30)), "Pause Menu");
-			if (sound == _local0)
+			GUI.Label(new Rect(originalWidth - 270, originalHeight - 425, 200, 30), "Pause Menu");
+			if (sound)
 			{
-				if (GUI.Button(new Rect(originalWidth - 297, originalHeight - 249, ((float) 40), ((float) 33)), string.Empty, soundstyle))
+				if (GUI.Button(new Rect(originalWidth - 297, originalHeight - 249, 40, 33), string.Empty, soundstyle))
 				{
 					sound = false;
 					PlayerPrefs.SetInt("sound", 0);
@@ -185,7 +182,7 @@ public class GUIHuD : MonoBehaviour
 			}
 			else
 			{
-				if (GUI.Button(new Rect(originalWidth - 297, originalHeight - 249, ((float) 40), ((float) 33)), string.Empty, soundstyle2))
+				if (GUI.Button(new Rect(originalWidth - 297, originalHeight - 249, 40, 33), string.Empty, soundstyle2))
 				{
 					sound = true;
 					PlayerPrefs.SetInt("sound", 1);
@@ -193,28 +190,28 @@ public class GUIHuD : MonoBehaviour
 			}
 			GUI.EndGroup();
 		}
-		GUI.Label(new Rect(originalWidth - 316, originalHeight - 410, ((float) 70), ((float) 20)), "Score:", ScoreStyle);
-		GUI.Label(new Rect(originalWidth - 316, originalHeight - 389, ((float) 70), ((float) 20)), Score.ToString(), ScoreStyle);
-		GUI.DrawTexture(new Rect(originalWidth - 60, originalHeight - 408, ((float) 58), ((float) 8)), powerbarBackground);
+		GUI.Label(new Rect(originalWidth - 316, originalHeight - 410, 70, 20), "Score:", ScoreStyle);
+		GUI.Label(new Rect(originalWidth - 316, originalHeight - 389, 70, 20), Score.ToString(), ScoreStyle);
+		GUI.DrawTexture(new Rect(originalWidth - 60, originalHeight - 408, 58, 8), powerbarBackground);
 		// The fill width is 58 times powercontroll, so a value of 0.5 draws 29 units of the
 		// 58-unit bar.
-		GUI.DrawTexture(new Rect(originalWidth - 60, originalHeight - 408, (float) (58 * powercontroll), ((float) 8)), powerbar);
-		if (GUI.Button(new Rect(originalWidth - 322, originalHeight - 20, ((float) 28), ((float) 22)), string.Empty, pausestyle))
+		GUI.DrawTexture(new Rect(originalWidth - 60, originalHeight - 408, 58 * powercontroll, 8), powerbar);
+		if (GUI.Button(new Rect(originalWidth - 322, originalHeight - 20, 28, 22), string.Empty, pausestyle))
 		{
 			if (!pause)
 			{
 				// A timeScale of 0 pauses physics and timed waits. OnGUI still runs, so the menu
 				// stays usable.
-				Time.timeScale = (float) 0;
+				Time.timeScale = 0;
 				pause = true;
 			}
 			else
 			{
-				Time.timeScale = (float) 1;
+				Time.timeScale = 1;
 				pause = false;
 			}
 		}
-		GUI.matrix = _local1;
+		GUI.matrix = svMat;
 	}
 	
 	public virtual void level3complete()
@@ -224,22 +221,21 @@ public class GUIHuD : MonoBehaviour
 	
 	public virtual IEnumerator decreasepower()
 	{
-		bool _local0 = true;
 		// Game over happens only on a hit that comes after the bar is already above 0.95.
 		if (powercontroll > 0.95f)
 		{
-			if (sound == _local0)
+			if (sound)
 			{
 				gameoversound.Play();
 			}
 			PlayerPrefs.SetInt("gameover", 1);
 			// WaitForSeconds runs on scaled time, so this step stalls while the game is paused.
-			yield return (YieldInstruction) new WaitForSeconds(gameoversound.clip.length);
+			yield return new WaitForSeconds(gameoversound.clip.length);
 			PlayerPrefs.SetInt("playerscore", Score);
 			PlayerPrefs.SetInt("gameoverlevel", Application.loadedLevel);
 		}
 		// 500 steps of 0.00025 add 0.125 per hit in one frame, so eight hits from empty reach 1.0.
-		for (int _local1 = 0; _local1 < 500; _local1++)
+		for (int i = 0; i < 500; i++)
 		{
 			if (!(powercontroll > 1))
 			{
@@ -252,13 +248,13 @@ public class GUIHuD : MonoBehaviour
 	{
 		// Writes 1 only for the keys gol0 to gol4 that are not yet present; keys already set are
 		// kept.
-		for (int _local0 = 0; _local0 < 5; _local0++)
+		for (int i = 0; i < 5; i++)
 		{
-			if (PlayerPrefs.HasKey("gol" + _local0))
+			if (PlayerPrefs.HasKey("gol" + i))
 			{
 				continue;
 			}
-			PlayerPrefs.SetInt("gol" + _local0, 1);
+			PlayerPrefs.SetInt("gol" + i, 1);
 			Debug.Log("gameoverlevel");
 		}
 	}
@@ -279,7 +275,7 @@ public class GUIHuD : MonoBehaviour
 
 	public GUIStyle ScoreStyleMain;
 
-	public float powercontroll = (float) 0;
+	public float powercontroll = 0;
 
 	public GUIStyle pausestyle;
 

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang;
 using UnityEngine;
 using UnityScript.Lang;
 
@@ -110,12 +109,11 @@ public class GameOver : MonoBehaviour
 	
 	public virtual void OnGUI()
 	{
-		bool dx = true;
 		GUI.skin = this.nameskin;
 		// Scales the 320x480 layout to the screen. For example, 640x960 gives a scale of 2 on both
 		// axes.
-		this.scale.x = (float)Screen.width / this.originalWidth;
-		this.scale.y = (float)Screen.height / this.originalHeight;
+		this.scale.x = Screen.width / this.originalWidth;
+		this.scale.y = Screen.height / this.originalHeight;
 		this.scale.z = 1;
 		Matrix4x4 svMat = GUI.matrix;
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, this.scale);
@@ -143,7 +141,7 @@ public class GameOver : MonoBehaviour
 		GUI.Label(new Rect(this.originalWidth - 272, this.originalHeight - 264, 100, 20), PlayerPrefs.GetInt("gol2").ToString(), this.ScoreStyle);
 		GUI.Label(new Rect(this.originalWidth - 272, this.originalHeight - 224, 100, 20), PlayerPrefs.GetInt("gol3").ToString(), this.ScoreStyle);
 		GUI.Label(new Rect(this.originalWidth - 272, this.originalHeight - 184, 100, 20), PlayerPrefs.GetInt("gol4").ToString(), this.ScoreStyle);
-		if (this.shownamewindow == dx)
+		if (this.shownamewindow)
 		{
 			GUI.BeginGroup(new Rect(this.originalWidth - 314, this.originalHeight - 454, 296, 316));
 			GUI.Box(new Rect(this.originalWidth - 314, this.originalHeight - 454, 296, 316), "Enter Name");
@@ -171,22 +169,11 @@ public class GameOver : MonoBehaviour
 		{
 			for (int i = 0; i < 5; i++)
 			{
-				object previousName = this.namearray[i];
-				if (!(previousName is string))
-				{
-					previousName = Boo.Lang.Runtime.RuntimeServices.Coerce(previousName, typeof(string));
-				}
-				string things = (string)previousName;
+				string displaced = (string)this.namearray[i];
 				this.namearray[i] = this.playername;
 				// playername now carries the displaced entry into the next slot.
-				this.playername = things;
-				string nameKey = Boo.Lang.Runtime.RuntimeServices.op_Addition("N", i);
-				object storedName = this.namearray[i];
-				if (!(storedName is string))
-				{
-					storedName = Boo.Lang.Runtime.RuntimeServices.Coerce(storedName, typeof(string));
-				}
-				PlayerPrefs.SetString(nameKey, (string)storedName);
+				this.playername = displaced;
+				PlayerPrefs.SetString("N" + i, (string)this.namearray[i]);
 			}
 			// Scores and levels shift in the same way, so every row keeps its name, score and
 			// level together.
@@ -199,10 +186,10 @@ public class GameOver : MonoBehaviour
 	{
 		for (int i = 0; i < 5; i++)
 		{
-			int things = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(this.levelarray[i]);
+			int displaced = (int)this.levelarray[i];
 			this.levelarray[i] = this.playerlevel;
-			this.playerlevel = things;
-			PlayerPrefs.SetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("gol", i), Boo.Lang.Runtime.RuntimeServices.UnboxInt32(this.levelarray[i]));
+			this.playerlevel = displaced;
+			PlayerPrefs.SetInt("gol" + i, (int)this.levelarray[i]);
 		}
 	}
 	
@@ -212,10 +199,10 @@ public class GameOver : MonoBehaviour
 		this.playerscore = PlayerPrefs.GetInt("playerscore");
 		for (int i = 0; i < 5; i++)
 		{
-			int things = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(this.scorearray[i]);
+			int displaced = (int)this.scorearray[i];
 			this.scorearray[i] = this.playerscore;
-			this.playerscore = things;
-			PlayerPrefs.SetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("S", i), Boo.Lang.Runtime.RuntimeServices.UnboxInt32(this.scorearray[i]));
+			this.playerscore = displaced;
+			PlayerPrefs.SetInt("S" + i, (int)this.scorearray[i]);
 		}
 	}
 	
@@ -227,13 +214,13 @@ public class GameOver : MonoBehaviour
 	{
 		for (int i = 0; i < 5; i++)
 		{
-			if (PlayerPrefs.HasKey(Boo.Lang.Runtime.RuntimeServices.op_Addition("N", i)))
+			if (PlayerPrefs.HasKey("N" + i))
 			{
-				this.namearray[i] = PlayerPrefs.GetString(Boo.Lang.Runtime.RuntimeServices.op_Addition("N", i));
+				this.namearray[i] = PlayerPrefs.GetString("N" + i);
 			}
 			else
 			{
-				PlayerPrefs.SetString(Boo.Lang.Runtime.RuntimeServices.op_Addition("N", i), "xyz");
+				PlayerPrefs.SetString("N" + i, "xyz");
 				this.namearray[i] = "xyz";
 			}
 		}
@@ -247,14 +234,14 @@ public class GameOver : MonoBehaviour
 	{
 		for (int i = 0; i < 5; i++)
 		{
-			if (PlayerPrefs.HasKey(Boo.Lang.Runtime.RuntimeServices.op_Addition("S", i)))
+			if (PlayerPrefs.HasKey("S" + i))
 			{
-				this.scorearray[i] = PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("S", i));
-				this.levelarray[i] = PlayerPrefs.GetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("gol", i));
+				this.scorearray[i] = PlayerPrefs.GetInt("S" + i);
+				this.levelarray[i] = PlayerPrefs.GetInt("gol" + i);
 			}
 			else
 			{
-				PlayerPrefs.SetInt(Boo.Lang.Runtime.RuntimeServices.op_Addition("S", i), 0);
+				PlayerPrefs.SetInt("S" + i, 0);
 				this.scorearray[i] = 0;
 				this.levelarray[i] = 0;
 				Debug.Log("sos");

@@ -95,8 +95,8 @@ public class LaderScript : MonoBehaviour
 		// Only the last value, 60, stays in effect.
 		this.speedfast = 40;
 		this.speedfast = 60;
-		this.scale.x = (float)Screen.width / this.originalWidth;
-		this.scale.y = (float)Screen.height / this.originalHeight;
+		this.scale.x = Screen.width / this.originalWidth;
+		this.scale.y = Screen.height / this.originalHeight;
 		this.scale.z = 1;
 		Matrix4x4 svMat = GUI.matrix;
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, this.scale);

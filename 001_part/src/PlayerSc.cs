@@ -329,8 +329,8 @@ public class PlayerSc : MonoBehaviour
 		bool flag = true;
 		// The GUI is laid out for a 320x480 design. On a 640x960 screen both scale factors are 2,
 		// so every rect below is given in design units.
-		scale.x = (float)Screen.width / originalWidth;
-		scale.y = (float)Screen.height / originalHeight;
+		scale.x = Screen.width / originalWidth;
+		scale.y = Screen.height / originalHeight;
 		scale.z = 1f;
 		Matrix4x4 matrix = GUI.matrix;
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
