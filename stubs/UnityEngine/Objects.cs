@@ -95,7 +95,6 @@ namespace UnityEngine
 
 		/// <summary>Runs the routine to its first yield at once, then on from frame to frame.</summary>
 		public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
-		public Coroutine StartCoroutine_Auto(IEnumerator routine) => StartCoroutine(routine);
 	}
 
 	/// <summary>Position is kept relative to the parent; rotation is the object's own.</summary>
