@@ -33,17 +33,9 @@ public class CameraScript : MonoBehaviour
 		}
 	}
 	
-	public virtual void Main()
-	{
-	}
-	
 	public bool Stage1 = false;
 
 	public GameObject DisablePlatform;
 
 	public GameObject DisablePlatformS;
-
-	public CameraScript()
-	{
-	}
 }

@@ -25,13 +25,5 @@ public class EndWaypointScript : MonoBehaviour
 		Debug.Log("end way poiny hit something ");
 	}
 	
-	public virtual void Main()
-	{
-	}
-	
 	public GameObject fireBall;
-
-	public EndWaypointScript()
-	{
-	}
 }

@@ -23,12 +23,4 @@ public class EnemyPlatfrom : MonoBehaviour
 			transform.position = position;
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
-	
-	public EnemyPlatfrom()
-	{
-	}
 }

@@ -254,10 +254,6 @@ public class FireBall : MonoBehaviour
 			}
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
 
 	public int pathint = 0;
 
@@ -274,8 +270,4 @@ public class FireBall : MonoBehaviour
 	public float nextballdetectiontime = 0;
 
 	public float balldetectionrate = 0;
-
-	public FireBall()
-	{
-	}
 }

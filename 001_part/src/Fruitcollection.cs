@@ -79,10 +79,6 @@ public class Fruitcollection : MonoBehaviour
 		style.normal.textColor = restored;
 	}
 	
-	public virtual void Main()
-	{
-	}
-	
 	public GUIStyle style = null;
 
 	public int hit = 0;

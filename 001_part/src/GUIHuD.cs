@@ -259,10 +259,6 @@ public class GUIHuD : MonoBehaviour
 		}
 	}
 	
-	public virtual void Main()
-	{
-	}
-	
 	public Texture2D powerbar;
 
 	public Texture2D powerbarBackground;
@@ -306,8 +302,4 @@ public class GUIHuD : MonoBehaviour
 	public int x2 = 0;
 
 	public int y2 = 0;
-
-	public GUIHuD()
-	{
-	}
 }

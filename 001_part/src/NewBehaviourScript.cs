@@ -7,10 +7,6 @@ using UnityEngine;
 [Serializable]
 public class NewBehaviourScript : MonoBehaviour
 {
-	public NewBehaviourScript()
-	{
-	}
-	
 	public virtual void Start()
 	{
 	}

@@ -404,8 +404,4 @@ public class charcontrll : MonoBehaviour
         lowPassValue = Vector3.Lerp(lowPassValue, newSample, LowPassFilterFactor);
         return lowPassValue;
     }
-
-    public virtual void Main()
-    {
-    }
 }

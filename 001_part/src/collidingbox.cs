@@ -225,8 +225,4 @@ public class collidingbox : MonoBehaviour
             }
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -33,8 +33,4 @@ public class fireballGenerator : MonoBehaviour
         animate = (GameObject) UnityEngine.Object.Instantiate(fireball, transform.position, fireball.transform.rotation);
         Recall();
     }
-
-    public virtual void Main()
-    {
-    }
 }
