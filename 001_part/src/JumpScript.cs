@@ -96,13 +96,12 @@ public class JumpScript : MonoBehaviour
 	
 	public virtual void FixedUpdate()
 	{
-		bool dx = true;
 		if (this.translationUp != 0)
 		{
 			// Cleared before the ground check, so one tap gives at most one impulse, and only when
 			// grounded.
 			this.translationUp = 0;
-			if (this.isGrounded == dx)
+			if (this.isGrounded)
 			{
 				this.rigidbody.AddForce(this.transform.up * this.Jumpspeeds, ForceMode.Impulse);
 			}

@@ -127,21 +127,20 @@ public class PlayerSc : MonoBehaviour
 	{
 		levelselected = 2;
 		isGrounded = true;
-		translationleft = (translationright = 0);
-		translationUp = (translationDown = 0);
-		Physics.gravity = new Vector3(0f, (float)gravity, 0f);
-		bool flag = true;
+		translationleft = translationright = 0;
+		translationUp = translationDown = 0;
+		Physics.gravity = new Vector3(0f, gravity, 0f);
 		Color textColor = Pointstyle.normal.textColor;
 		// GUIStyle.normal.textColor is a Color struct, so the alpha is changed on a copy and
 		// written back on the next line. Changing the copy alone would leave the style untouched.
-		float num = textColor.a = 1f;
-		Color color3 = Pointstyle.normal.textColor = textColor;
+		textColor.a = 1f;
+		Pointstyle.normal.textColor = textColor;
 		Faceleft = false;
 		Faceright = true;
 		Faceback = false;
 		PlaformNo = 1;
 		PlayerPrefs.SetInt("PlatformNo", 1);
-		exitcollision = flag;
+		exitcollision = true;
 		isplayinganimatoin = false;
 		Noofballs = 5;
 		PlayerPrefs.SetInt("Noofballs", Noofballs);
@@ -149,77 +148,76 @@ public class PlayerSc : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		if (translationleft != 0)
 		{
 			// Both directions translate by a negative local x. The 180 degree flip about the up
 			// axis when facing changes is what turns the same sign into the opposite world
 			// direction.
-			base.transform.Translate((float)(-translationleft) * speed * Time.deltaTime, 0f, 0f);
+			transform.Translate(-translationleft * speed * Time.deltaTime, 0f, 0f);
 			if (!Faceleft && !Faceback)
 			{
 				Faceleft = true;
 				Faceright = false;
 				Faceback = false;
-				base.transform.rotation = base.transform.rotation * Quaternion.AngleAxis(180f, base.transform.up);
+				transform.rotation = transform.rotation * Quaternion.AngleAxis(180f, transform.up);
 			}
 			// Leaving a ladder-facing pose means turning back about the up axis, by +90 for left
 			// or -90 for right, rather than flipping.
-			if (!Faceleft && Faceback == flag)
+			if (!Faceleft && Faceback)
 			{
 				Faceleft = true;
 				Faceright = false;
 				Faceback = false;
-				base.transform.rotation = base.transform.rotation * Quaternion.AngleAxis(90f, base.transform.up);
+				transform.rotation = transform.rotation * Quaternion.AngleAxis(90f, transform.up);
 				Debug.Log("faceback call");
 			}
 		}
 		else if (translationright != 0)
 		{
-			base.transform.Translate((float)(-translationright) * speed * Time.deltaTime, 0f, 0f);
+			transform.Translate(-translationright * speed * Time.deltaTime, 0f, 0f);
 			if (!Faceright && !Faceback)
 			{
 				Faceright = true;
 				Faceleft = false;
 				Faceback = false;
-				base.transform.rotation = base.transform.rotation * Quaternion.AngleAxis(180f, base.transform.up);
+				transform.rotation = transform.rotation * Quaternion.AngleAxis(180f, transform.up);
 			}
-			if (!Faceright && Faceback == flag)
+			if (!Faceright && Faceback)
 			{
 				Faceright = true;
 				Faceleft = false;
 				Faceback = false;
-				base.transform.rotation = base.transform.rotation * Quaternion.AngleAxis(-90f, base.transform.up);
+				transform.rotation = transform.rotation * Quaternion.AngleAxis(-90f, transform.up);
 			}
 		}
-		if (translationUp != 0 && Onladder != flag)
+		if (translationUp != 0 && !Onladder)
 		{
 			// With the default forceVal of 100, this moves about 2000 units per second along local
 			// z while not on a ladder.
-			base.transform.Translate(0f, 0f, forceVal * -20f * Time.deltaTime);
+			transform.Translate(0f, 0f, forceVal * -20f * Time.deltaTime);
 		}
-		if (Onladder == flag && moveup == flag)
+		if (Onladder && moveup)
 		{
 			// The climb speed is a fixed 30 units per second, independent of speed and forceVal.
-			base.transform.Translate(0f, 0f, -30f * Time.deltaTime);
-			if (Faceleft == flag && !Faceback)
+			transform.Translate(0f, 0f, -30f * Time.deltaTime);
+			if (Faceleft && !Faceback)
 			{
 				Faceback = true;
 				Faceleft = false;
 				Faceright = false;
-				base.transform.rotation = base.transform.rotation * Quaternion.AngleAxis(-90f, base.transform.right);
+				transform.rotation = transform.rotation * Quaternion.AngleAxis(-90f, transform.right);
 			}
-			if (Faceright == flag && !Faceback)
+			if (Faceright && !Faceback)
 			{
 				Faceback = true;
 				Faceleft = false;
 				Faceright = false;
-				base.transform.rotation = base.transform.rotation * Quaternion.AngleAxis(-90f, base.transform.right);
+				transform.rotation = transform.rotation * Quaternion.AngleAxis(-90f, transform.right);
 			}
 		}
-		if (Onladder == flag && movedown == flag)
+		if (Onladder && movedown)
 		{
-			base.transform.Translate(0f, 0f, 30f * Time.deltaTime);
+			transform.Translate(0f, 0f, 30f * Time.deltaTime);
 		}
 		if (translationleft == 0 && translationright == 0 && translationUp == 0 && translationDown == 0)
 		{
@@ -229,22 +227,19 @@ public class PlayerSc : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		bool flag = true;
 		// While on the ladder, x is pinned to 409; otherwise it is pinned to 408. This keeps the
 		// character on a fixed lane in x.
-		if (base.transform.position.x != 409 && Onladder == flag)
+		if (transform.position.x != 409 && Onladder)
 		{
-			int num = 409;
-			Vector3 position = base.transform.position;
-			float x = position.x = (float)num;
-			Vector3 position2 = base.transform.position = position;
+			Vector3 position = transform.position;
+			position.x = 409;
+			transform.position = position;
 		}
-		else if (base.transform.position.x != 408 && Onladder != flag)
+		else if (transform.position.x != 408 && !Onladder)
 		{
-			int num2 = 408;
-			Vector3 position3 = base.transform.position;
-			float x2 = position3.x = (float)num2;
-			Vector3 position4 = base.transform.position = position3;
+			Vector3 position = transform.position;
+			position.x = 408;
+			transform.position = position;
 		}
 	}
 
@@ -254,51 +249,50 @@ public class PlayerSc : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator OnCollisionEnter(Collision collision)
 	{
-		bool flag = true;
 		if (collision.gameObject.name == "ladder")
 		{
 			Debug.Log("HitLadder");
-			base.gameObject.rigidbody.useGravity = false;
-			Onladder = flag;
+			gameObject.rigidbody.useGravity = false;
+			Onladder = true;
 		}
 		if (collision.gameObject.name == "Hurdles")
 		{
-			GameObject animate = (GameObject)UnityEngine.Object.Instantiate(BloodEffect, new Vector3(base.transform.position.x, base.transform.position.y + 12f, base.transform.position.z - 1f), base.transform.rotation);
+			Instantiate(BloodEffect, new Vector3(transform.position.x, transform.position.y + 12f, transform.position.z - 1f), transform.rotation);
 			// A hurdle hit is only recorded once the player has left a collision and hitrate
 			// seconds have passed since the last recorded hit.
-			if (exitcollision == flag && !(Time.time <= nexthit))
+			if (exitcollision && Time.time > nexthit)
 			{
 				nexthit = Time.time + hitrate;
 				exitcollision = false;
 			}
-			if (sound == flag)
+			if (sound)
 			{
-				base.audio.Play();
+				audio.Play();
 			}
 		}
 		if (collision.gameObject.tag == "Platform1")
 		{
-			isGrounded = flag;
+			isGrounded = true;
 			PlaformNo = 1;
 			PlayerPrefs.SetInt("PlatformNo", 1);
 		}
 		else if (collision.gameObject.tag == "Platform2")
 		{
-			isGrounded = flag;
+			isGrounded = true;
 			PlaformNo = 2;
 			PlayerPrefs.SetInt("PlatformNo", 2);
 		}
 		if (collision.gameObject.tag == "Fireball")
 		{
-			GameObject animate2 = (GameObject)UnityEngine.Object.Instantiate(explosionEffect, new Vector3(base.transform.position.x, base.transform.position.y - 8f, base.transform.position.z - 1f), base.transform.rotation);
-			UnityEngine.Object.Destroy(collision.collider.gameObject);
+			Instantiate(explosionEffect, new Vector3(transform.position.x, transform.position.y - 8f, transform.position.z - 1f), transform.rotation);
+			Destroy(collision.collider.gameObject);
 			// Each fireball costs one ball, and the new count is written to the "Noofballs"
 			// preference. Start resets it to 5.
 			Noofballs--;
 			PlayerPrefs.SetInt("Noofballs", Noofballs);
-			if (sound == flag)
+			if (sound)
 			{
-				base.audio.Play();
+				audio.Play();
 			}
 		}
 		if (collision.gameObject.tag == "Fruits")
@@ -317,7 +311,7 @@ public class PlayerSc : MonoBehaviour
 		if (collisionInfo.gameObject.name == "ladder")
 		{
 			Debug.Log("LadderExit");
-			base.gameObject.rigidbody.useGravity = true;
+			gameObject.rigidbody.useGravity = true;
 			Onladder = false;
 		}
 		// Leaving any collider re-arms exitcollision, not only a hurdle.
@@ -326,7 +320,6 @@ public class PlayerSc : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
 		// The GUI is laid out for a 320x480 design. On a 640x960 screen both scale factors are 2,
 		// so every rect below is given in design units.
 		scale.x = Screen.width / originalWidth;
@@ -334,7 +327,7 @@ public class PlayerSc : MonoBehaviour
 		scale.z = 1f;
 		Matrix4x4 matrix = GUI.matrix;
 		GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
-		if (showwintexture == flag)
+		if (showwintexture)
 		{
 			GUI.DrawTexture(new Rect(originalWidth / 2f, originalHeight / 2f, 100f, 100f), wintexture);
 			// The game is paused before scene 1 is loaded, so the win image is drawn only for this
@@ -346,7 +339,7 @@ public class PlayerSc : MonoBehaviour
 		{
 			// The pop-up's top edge is at 480 - y - 300 in design units. y restarts at 0 for each
 			// fruit and grows during the fade, so the texture rises as it fades.
-			GUI.DrawTexture(new Rect(originalWidth / 2f - 100f, originalHeight - (float)y - 300f, 25f, 25f), tenplustexture);
+			GUI.DrawTexture(new Rect(originalWidth / 2f - 100f, originalHeight - y - 300f, 25f, 25f), tenplustexture);
 		}
 		// RepeatButton returns true only while it is held. Each flag is therefore rewritten on
 		// every GUI pass and falls back to 0 on release.
@@ -368,7 +361,7 @@ public class PlayerSc : MonoBehaviour
 		}
 		// Only while on a ladder does the up button also set moveup, which Update uses for
 		// climbing.
-		if (Onladder == flag)
+		if (Onladder)
 		{
 			if (GUI.RepeatButton(new Rect(originalWidth - 170f, originalHeight - 55f, 30f, 30f), string.Empty, Styleup))
 			{
@@ -417,18 +410,16 @@ public class PlayerSc : MonoBehaviour
 		{
 			// The alpha drops by 0.05 per frame, so a full fade from 1 takes about 20 frames. Each
 			// frame y also grows by 2, lifting the pop-up about 40 units.
-			float num = Pointstyle.normal.textColor.a - 0.05f;
 			Color textColor = Pointstyle.normal.textColor;
-			float num2 = textColor.a = num;
-			Color color = Pointstyle.normal.textColor = textColor;
+			textColor.a = Pointstyle.normal.textColor.a - 0.05f;
+			Pointstyle.normal.textColor = textColor;
 			y += 2;
 			yield return null;
 		}
 		hitfruit = 0;
-		int num3 = 1;
 		// Alpha is set back to 1 after the fade so the next fruit pop-up starts fully visible.
-		Color textColor2 = Pointstyle.normal.textColor;
-		float num4 = textColor2.a = (float)num3;
-		Color color2 = Pointstyle.normal.textColor = textColor2;
+		Color restored = Pointstyle.normal.textColor;
+		restored.a = 1f;
+		Pointstyle.normal.textColor = restored;
 	}
 }

@@ -73,11 +73,8 @@ public class charcontrll : MonoBehaviour
         Faceleft = false;
         Faceright = true;
         Faceback = false;
-        float a;
-        Color c;
-        a = 1;
-        c = Pointstyle.normal.textColor;
-        c.a = a;
+        Color c = Pointstyle.normal.textColor;
+        c.a = 1;
         Pointstyle.normal.textColor = c;
         gravityapply = true;
         upsidecube.active = false;
@@ -91,8 +88,7 @@ public class charcontrll : MonoBehaviour
 
     public virtual void Update()
     {
-        CharacterController controller;
-        controller = (CharacterController) GetComponent(typeof(CharacterController));
+        CharacterController controller = GetComponent<CharacterController>();
         ldrsconldr = ladderscritp.onladder;
         // Tilt input only moves the character while the stored "onladder" flag is 0. Start resets
         // it to 0, and FixedUpdate forces Onladder true once it reads 1.
@@ -329,7 +325,7 @@ public class charcontrll : MonoBehaviour
             hitfruit = 1;
             Debug.Log("hit fruit");
             Debug.Log("hit fruit");
-            UnityEngine.Object.Destroy(hit.collider.gameObject);
+            Destroy(hit.collider.gameObject);
             // The fruit is destroyed first, so a repeated hit cannot happen. This handler then
             // waits for the whole fade to finish.
             yield return StartCoroutine(FadeOutAfterTime(0.1f));
@@ -340,7 +336,7 @@ public class charcontrll : MonoBehaviour
         }
         if (hit.collider.gameObject.name == "ball")
         {
-            UnityEngine.Object.Destroy(hit.collider.gameObject);
+            Destroy(hit.collider.gameObject);
             Debug.Log("player hit the ball");
         }
     }
@@ -352,8 +348,7 @@ public class charcontrll : MonoBehaviour
         scale.x = Screen.width / originalWidth;
         scale.y = Screen.height / originalHeight;
         scale.z = 1;
-        Matrix4x4 svMat;
-        svMat = GUI.matrix;
+        Matrix4x4 svMat = GUI.matrix;
         GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
         if (hitfruit == 1)
         {
@@ -379,22 +374,16 @@ public class charcontrll : MonoBehaviour
         // fruit.
         while (Pointstyle.normal.textColor.a > 0)
         {
-            float a;
-            Color c;
-            a = Pointstyle.normal.textColor.a - 0.05f;
-            c = Pointstyle.normal.textColor;
-            c.a = a;
+            Color c = Pointstyle.normal.textColor;
+            c.a = Pointstyle.normal.textColor.a - 0.05f;
             Pointstyle.normal.textColor = c;
             y += 2;
             yield return null;
         }
         hitfruit = 0;
-        float a_2;
-        Color c_2;
-        a_2 = 1;
-        c_2 = Pointstyle.normal.textColor;
-        c_2.a = a_2;
-        Pointstyle.normal.textColor = c_2;
+        Color restored = Pointstyle.normal.textColor;
+        restored.a = 1;
+        Pointstyle.normal.textColor = restored;
     }
 
     public virtual Vector3 LowPassFilter(Vector3 newSample)

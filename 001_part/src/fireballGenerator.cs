@@ -28,9 +28,8 @@ public class fireballGenerator : MonoBehaviour
     public virtual IEnumerator Generatefireball()
     {
         yield return new WaitForSeconds(6);
-        GameObject animate;
         // The spawn uses this object's position with the prefab's own rotation.
-        animate = (GameObject) UnityEngine.Object.Instantiate(fireball, transform.position, fireball.transform.rotation);
+        Instantiate(fireball, transform.position, fireball.transform.rotation);
         Recall();
     }
 }

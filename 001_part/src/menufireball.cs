@@ -28,12 +28,11 @@ public class menufireball : MonoBehaviour {
 		}
 		
 		void OnGUI(){
-			bool Sus = true ;
 			
 			GUI.Label(new Rect(89,49,169,33),"**FireBall**",Labelstyle) ;
 			// Both branches use the same rect, so the button stays put and only its style shows
 			// the state; the choice is stored as 1 or 0.
-			if(sound == Sus){
+			if(sound){
 				if (GUI.Button (new Rect (2 , 446, 30, 30), string.Empty, sonundstyle1)) {
 					sound = false ;
 					audio.Stop();

@@ -17,15 +17,14 @@ public class platformmovement : MonoBehaviour {
 		
 		}
 		void FixedUpdate(){
-			bool ture = true ;
 			  // Clearing the flag first means only one MoveRight is started per finished left
 			  // move, and one Moveleft per finished right move.
-			  if(Leftdone == ture){
+			  if(Leftdone){
 				Leftdone = false ;
 				StartCoroutine(MoveRight());
 	
 			}
-			  if(Rightdone == ture){
+			  if(Rightdone){
 				Rightdone = false ;
 				StartCoroutine(Moveleft());
 			}

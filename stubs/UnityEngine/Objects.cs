@@ -81,7 +81,6 @@ namespace UnityEngine
 		public AudioSource audio => gameObject.audio;
 
 		public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
-		public Component GetComponent(Type type) => gameObject.GetComponent(type);
 	}
 
 	public class Behaviour : Component
