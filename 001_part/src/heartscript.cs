@@ -79,10 +79,8 @@ public class heartscript : MonoBehaviour
 	        }
 	    // Alpha goes back to 1 so the next fade starts fully opaque.
 	    hitHeart = 0 ;
-        int p = 1 ;
-
         var color = pointstyle.normal.textColor;
-        color.a = p;
+        color.a = 1;
         pointstyle.normal.textColor = color;
 	    }
 }

@@ -40,7 +40,7 @@ public class FireBallGenerator : MonoBehaviour {
     /// <summary>
     /// Creates one ball and a fresh path at position1, then binds the ball to that path.
     /// </summary>
-    void Example1()
+    void SpawnFireball()
     {
         
         walkerObj1 = (GameObject)Instantiate(walkerPrefab, position1.position, Quaternion.identity);
@@ -63,22 +63,22 @@ public class FireBallGenerator : MonoBehaviour {
     IEnumerator Delay()
     {
         yield return new WaitForSeconds(4);
-        Example1();
+        SpawnFireball();
         yield return new WaitForSeconds(3);
         
-        Example1();
+        SpawnFireball();
         yield return new WaitForSeconds(3);
         
-        Example1();
+        SpawnFireball();
         yield return new WaitForSeconds(3);
         
-        Example1();
+        SpawnFireball();
     }
     
     IEnumerator Delay2()
     {
         yield return new WaitForSeconds(3);
-        Example1();
+        SpawnFireball();
     }
     
 }

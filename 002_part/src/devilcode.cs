@@ -154,7 +154,7 @@ public class devilcode : MonoBehaviour {
 			}
 			
 			// launch is set while the throw clip plays and consumed on the first frame it has
-			// stopped, so Example1 runs once per finished throw.
+			// stopped, so SpawnFireball runs once per finished throw.
 			if(devil.IsPlaying("throwball")==true)
 			{
 				launch=true;
@@ -162,7 +162,7 @@ public class devilcode : MonoBehaviour {
 			}
 			else if(launch)
 			{
-				Example1();
+				SpawnFireball();
 				launch=false;
 			}
 			
@@ -240,7 +240,7 @@ public class devilcode : MonoBehaviour {
 	/// standing exactly on leftposition or Rightposition gets a ball, and the side picks the
 	/// mirrored path prefab.
 	/// </summary>
-	void Example1() {
+	void SpawnFireball() {
 		
 		
 		//level 1 placements 4
