@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 2-5 and 17: the bunny's tilt walk, swipe jump, fruit, hits, game over and timed ads.</summary>
+/// <summary>The bunny's tilt walk, swipe jump, fruit, hits, game over and timed ads.</summary>
 public class BunnyTests : GameTest
 {
 	static Transform Player => Find("Playerbunny").transform;

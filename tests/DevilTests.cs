@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 7-10: the devil's throws, the ball's path and spin, crossing a ball and the ball's end.</summary>
+/// <summary>The devil's throws, the ball's path and spin, crossing a ball and the ball's end.</summary>
 public class DevilTests : GameTest
 {
 	static devilcode Devil => Script<devilcode>("Devil");

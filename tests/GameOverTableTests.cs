@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 16: the game-over table, level 1.</summary>
+/// <summary>The game-over table, level 1.</summary>
 public class GameOverTableTests : GameTest
 {
 	[Fact]

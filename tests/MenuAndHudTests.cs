@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 and 6: the main menu, the HUD and the pause menu.</summary>
+/// <summary>The main menu, the HUD and the pause menu.</summary>
 public class MenuAndHudTests : GameTest
 {
 	[Fact]

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 18-25, 28 and 29 for the first part's components, each on an object of its own.</summary>
+/// <summary>The first part's components, each on an object of its own.</summary>
 public class Part1ComponentTests : GameTest
 {
 	static PlayerSc Player()

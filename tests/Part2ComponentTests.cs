@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 24-27 for the second part's components, each on an object of its own.</summary>
+/// <summary>The second part's components, each on an object of its own.</summary>
 public class Part2ComponentTests : GameTest
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 11-15: scroll points, level ends, the fruit shake, ladders and the jump pad.</summary>
+/// <summary>Scroll points, level ends, the fruit shake, ladders and the jump pad.</summary>
 public class StageTests : GameTest
 {
 	static float Height(string name) => Find(name).transform.position.y;
